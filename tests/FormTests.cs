@@ -41,12 +41,13 @@ namespace Tests
             Assert.Equal(new[] { "Tutup tetingkap|Adakah anda mahu menutup InterfaceHelper example?" }, seen);
             Assert.True(form.IsDisposed);
 
-            foreach (FormTemplateBase silent in new FormTemplateBase[] { new MainForm(), new SilentForm() })
-            {
-                silent.Show();
-                Assert.Empty(Modal.Answer(silent is SilentForm ? (Action)silent.Close : silent.CloseForm));
-                Assert.True(silent.IsDisposed);
-            }
+            MainForm closedFromCode = new MainForm();
+            closedFromCode.Show();
+            Assert.Empty(Modal.Answer(closedFromCode.CloseForm));
+            SilentForm silent = new SilentForm();
+            silent.Show();
+            Assert.Empty(Modal.Answer(silent.Close));
+            Assert.True(closedFromCode.IsDisposed && silent.IsDisposed);
         }
 
         [Fact]
