@@ -402,7 +402,8 @@ namespace InterfaceHelper
             else
             {
                 string text = ctr.Text;
-                if (!string.IsNullOrEmpty(text))
+                // A text box holds the user's data, not a caption, so its text is left as it is.
+                if (!string.IsNullOrEmpty(text) && !(ctr is TextBoxBase))
                 {
                     string translateText = LanguageTranslationUtil.TranslateText(text, (int)priorLanguage, (int)selectedLanguage);
                     if (text != translateText) ctr.Text = translateText;

@@ -30,13 +30,14 @@ namespace Tests
                 ToolTip toolTip = (ToolTip)typeof(MainForm).GetField("toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 TextBox name = form.Controls.OfType<TextBox>().Single();
                 ComboBox state = form.Controls.OfType<ComboBox>().First();
+                name.Text = "Name";
 
                 InterfaceHelper.InterfaceHelper.ChangeLanguageFormBase(form, LanguageEnum.Malay);
                 string[] malay = { form.Text, toolTip.GetToolTip(name), state.Text, panel.Controls[0].Text, tabs.Controls[0].Text,
                     strip.Items[0].Text, strip.Items[0].ToolTipText, strip.Items[1].Text, strip.Items[1].ToolTipText, groupView.GroupViewItems[0].Text,
-                    form.Controls.OfType<Label>().Last().Text, form.Controls.OfType<GroupBox>().Single().Controls[1].Text };
+                    form.Controls.OfType<Label>().Last().Text, form.Controls.OfType<GroupBox>().Single().Controls[1].Text, name.Text };
                 Assert.Equal(new[] { "Contoh InterfaceHelper", "Masukkan nama penuh anda", "Sila Nyatakan", "Bahasa", " Nama ",
-                    "Bandar", "Muat", "Save", "Simpan", "Negeri", "Not in the table", "Perempuan" }, malay);
+                    "Bandar", "Muat", "Save", "Simpan", "Negeri", "Not in the table", "Perempuan", "Name" }, malay);
 
                 InterfaceHelper.InterfaceHelper.ChangeLanguageFormBase(form, LanguageEnum.English);
                 Assert.Equal("Contoh InterfaceHelper", form.Text);
