@@ -267,15 +267,15 @@ namespace InterfaceHelper
         public static List<CBData> GetCityList(DataTable dtCity, string stValue)
         {
             List<CBData> result = new List<CBData>();
-            List<string> lstCitGText = new List<string>() { "Please Specify" };
-            List<string> lstCit = new List<string>() { "-1" };
-            var stateVal = (from row in dtCity.AsEnumerable()
+            List<string> lstCityText = new List<string>() { "Please Specify" };
+            List<string> lstCityValue = new List<string>() { "-1" };
+            var cityRows = (from row in dtCity.AsEnumerable()
                            where row.Field<string>("d_key2") == stValue
                            select row);
 
-            if (stateVal.Any())
+            if (cityRows.Any())
             {
-                foreach (DataRow dr in stateVal)
+                foreach (DataRow dr in cityRows)
                 {
                     string key = dr.Field<string>("d_key");
                     // Only the segment after the last '.' is kept. A two-character segment gets a
@@ -294,14 +294,14 @@ namespace InterfaceHelper
                         // matches the integer form ExtractValueBase produces for combos.
                         key = i.ToString();
                         string cityval = dr.Field<string>("city_name");
-                        lstCitGText.Add(cityval);
-                        lstCit.Add(key);
+                        lstCityText.Add(cityval);
+                        lstCityValue.Add(key);
                     }
                 }
             }
-            for (int i = 0; i < lstCitGText.Count; i++)
+            for (int i = 0; i < lstCityText.Count; i++)
             {
-                result.Add(new CBData(lstCitGText[i], lstCit[i]));
+                result.Add(new CBData(lstCityText[i], lstCityValue[i]));
             }
             return result;
         }
