@@ -371,19 +371,19 @@ namespace InterfaceHelper
             }
             else if (ctr is TabControlAdv)
             {
-                TabControlAdv gItem = ctr as TabControlAdv;
-                string text = gItem.Text.Trim();
+                TabControlAdv tabControl = ctr as TabControlAdv;
+                string text = tabControl.Text.Trim();
                 string translatedText = LanguageTranslationUtil.TranslateText(text, (int)priorLanguage, (int)selectedLanguage);
                 // The lookup uses the trimmed text, but Replace keeps any padding spaces the tab
                 // caption had.
-                if (text != translatedText) gItem.Text = gItem.Text.Replace(text, translatedText);
+                if (text != translatedText) tabControl.Text = tabControl.Text.Replace(text, translatedText);
             }
             else if (ctr is TabPageAdv)
             {
-                TabPageAdv gItem = ctr as TabPageAdv;
-                string text = gItem.Text.Trim();
+                TabPageAdv tabPage = ctr as TabPageAdv;
+                string text = tabPage.Text.Trim();
                 string translatedText = LanguageTranslationUtil.TranslateText(text, (int)priorLanguage, (int)selectedLanguage);
-                if (text != translatedText) gItem.Text = gItem.Text.Replace(text, translatedText);
+                if (text != translatedText) tabPage.Text = tabPage.Text.Replace(text, translatedText);
             }
             else if (ctr is ComboBox)
             {
