@@ -90,7 +90,7 @@ namespace InterfaceHelper
                         // "2" under "gender" when checked.
                         if (tag.Contains("_"))
                         {
-                            string last = tag.Split('_').ToList().Last();
+                            string last = tag.Split('_').Last();
                             int index = -1;
                             if (int.TryParse(last, out index))
                             {
